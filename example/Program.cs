@@ -78,6 +78,7 @@ public static class Game
 		int scene;
 		float seconds;
 		KeyCode key;
+		var target = GameObject.Find(argument);
 		if (words[0] == "load" && int.TryParse(argument, out scene) && scene >= 0 && scene <= 32){
 			Application.LoadLevel(scene);
 			Host.Step();
@@ -88,8 +89,8 @@ public static class Game
 				Host.Step();
 			return null;
 		}
-		if (words[0] == "tap" && GameObject.Find(argument) != null){
-			Host.Tap(GameObject.Find(argument));
+		if (words[0] == "tap" && target != null){
+			Host.Tap(target);
 			return null;
 		}
 		if (words[0] == "key" && Enum.TryParse(argument, out key)){

@@ -202,7 +202,7 @@ namespace UnityEngine
 	/// </summary>
 	public static class Host
 	{
-		public class Routine
+		internal class Routine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator body;
@@ -214,9 +214,9 @@ namespace UnityEngine
 		/// Unscaled seconds a frame; scaled time advances by this times Time.timeScale.
 		/// </summary>
 		public const double Frame = 0.02;
-		public static double now;
+		internal static double now;
 		public static List<GameObject> Scene = new List<GameObject>();
-		public static List<Routine> routines = new List<Routine>();
+		internal static List<Routine> routines = new List<Routine>();
 		public static Action<int> Builder;
 
 		internal static void Start (MonoBehaviour owner, IEnumerator body, bool invoke){
@@ -237,14 +237,14 @@ namespace UnityEngine
 		/// <summary>
 		/// Calls the message on the component if it has it; one that returns IEnumerator is a coroutine.
 		/// </summary>
-		public static void Send (MonoBehaviour component, string message){
+		internal static void Send (MonoBehaviour component, string message){
 			var method = component.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			var result = method == null ? null : method.Invoke(component, null) as IEnumerator;
 			if (result != null)
 				component.StartCoroutine(result);
 		}
 
-		public static void Send (GameObject target, string message){
+		internal static void Send (GameObject target, string message){
 			foreach (var component in target.components.ToArray())
 				Send(component, message);
 		}
@@ -264,7 +264,6 @@ namespace UnityEngine
 					Run(routine);
 			routines.RemoveAll(r => r.done || r.owner.gameObject.destroyed);
 			if (Application.next >= 0){
-				Scene.ForEach(o => o.destroyed = true);
 				Scene.Clear();
 				routines.Clear();
 				Application.loadedLevel = Application.next;
