@@ -26,8 +26,8 @@ public class TimedGameController : MonoBehaviour
 	/// </summary>
 	public int finished; //have you finished
 	/// <summary>
-	/// Set to 1 elsewhere to end the round; static, so the menu and restart buttons must zero it
-	/// before the next scene.
+	/// Set to 1 elsewhere to end the round; static, so the menu and restart buttons and the back
+	/// key must zero it before the next scene.
 	/// </summary>
 	public static int cucumber;
 	//gui
@@ -423,9 +423,11 @@ public class TimedGameController : MonoBehaviour
 	}
 
 	public virtual void  Update (){
-		// Escape (Android back) returns to scene 1.
-		if (Input.GetKeyDown (KeyCode.Escape))
+		// Escape (Android back) clears the cucumber flag and returns to scene 1.
+		if (Input.GetKeyDown (KeyCode.Escape)){
+			cucumber=0;
 			Application.LoadLevel (1);
+		}
 
 		
 		

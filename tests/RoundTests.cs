@@ -122,8 +122,12 @@ public class RoundTests : GameTest
 	}
 
 	[Fact]
-	public void EscapeLoadsSceneOne (){
-		Do("load 2", "wait 1", "key Escape");
+	public void EscapeLoadsSceneOneAndClearsTheCucumber (){
+		Do("load 2", "wait 1");
+		TimedGameController.cucumber = 1;
+		Do("wait 0.02", "key Escape");
 		Assert.Equal(1, Application.loadedLevel);
+		Do("load 3", "wait 1");
+		Assert.Empty(EndScreen());
 	}
 }
