@@ -16,8 +16,8 @@ public class Applovin : MonoBehaviour {
 		{
 			// Time scale zero freezes the invoked spawns and clock until resumed.
 			Time.timeScale = 0f;
-			UnityEngine.GameObject.Instantiate( ( GameObject )Resources.Load( "Sprites/Greyed", typeof( GameObject ) ));
-			UnityEngine.GameObject.Instantiate( ( GameObject )Resources.Load( "Sprites/Paused", typeof( GameObject ) ));
+			UnityEngine.GameObject.Instantiate( Resources.Load( "Sprites/Greyed", typeof( GameObject ) ));
+			UnityEngine.GameObject.Instantiate( Resources.Load( "Sprites/Paused", typeof( GameObject ) ));
 			Object.Destroy(GameObject.Find("SmallPause"));
 			Object.Destroy(GameObject.Find("SmallPause(Clone)"));
 

@@ -12,7 +12,7 @@ public class KillPaused : MonoBehaviour {
 		// Resumes at half speed, not 1.
 		Time.timeScale = 0.5f;
 		Object.Destroy(GameObject.Find("Greyed(Clone)"));
-		UnityEngine.GameObject.Instantiate( ( GameObject )Resources.Load( "Sprites/SmallPause", typeof( GameObject ) ));
+		UnityEngine.GameObject.Instantiate( Resources.Load( "Sprites/SmallPause", typeof( GameObject ) ));
 Object.Destroy(gameObject);
 		
 	}

@@ -450,11 +450,11 @@ public class TimedGameController : MonoBehaviour
 			if(scoreinplay >= targetscore)
 				
 			{
-				GameObject.Instantiate( ( GameObject )UnityEngine.Resources.Load( "Sprites/Passedmessage", typeof( GameObject ) ) );
-				GameObject.Instantiate( ( GameObject )UnityEngine.Resources.Load( "Sprites/LevelNumberTEXT", typeof( GameObject ) ) );
-				GameObject.Instantiate( ( GameObject )UnityEngine.Resources.Load( "Sprites/Nextbutton", typeof( GameObject ) ) );
-				GameObject.Instantiate( ( GameObject )UnityEngine.Resources.Load( "Sprites/Menubutton", typeof( GameObject ) ) );
-				GameObject.Instantiate( ( GameObject )UnityEngine.Resources.Load( "Sprites/Restartbutton", typeof( GameObject ) ) );
+				GameObject.Instantiate( UnityEngine.Resources.Load( "Sprites/Passedmessage", typeof( GameObject ) ) );
+				GameObject.Instantiate( UnityEngine.Resources.Load( "Sprites/LevelNumberTEXT", typeof( GameObject ) ) );
+				GameObject.Instantiate( UnityEngine.Resources.Load( "Sprites/Nextbutton", typeof( GameObject ) ) );
+				GameObject.Instantiate( UnityEngine.Resources.Load( "Sprites/Menubutton", typeof( GameObject ) ) );
+				GameObject.Instantiate( UnityEngine.Resources.Load( "Sprites/Restartbutton", typeof( GameObject ) ) );
 				finished=1;
 
 				
@@ -462,9 +462,9 @@ public class TimedGameController : MonoBehaviour
 			if(scoreinplay < targetscore)
 				
 			{
-				GameObject.Instantiate( ( GameObject )UnityEngine.Resources.Load( "Sprites/Failedmessage", typeof( GameObject ) ) );
-				GameObject.Instantiate( ( GameObject )UnityEngine.Resources.Load( "Sprites/Menubutton", typeof( GameObject ) ) );
-				GameObject.Instantiate( ( GameObject )UnityEngine.Resources.Load( "Sprites/Restartbutton", typeof( GameObject ) ) );
+				GameObject.Instantiate( UnityEngine.Resources.Load( "Sprites/Failedmessage", typeof( GameObject ) ) );
+				GameObject.Instantiate( UnityEngine.Resources.Load( "Sprites/Menubutton", typeof( GameObject ) ) );
+				GameObject.Instantiate( UnityEngine.Resources.Load( "Sprites/Restartbutton", typeof( GameObject ) ) );
 				finished=1;
 
 			}
@@ -479,10 +479,10 @@ public class TimedGameController : MonoBehaviour
 
 			
 
-			GameObject.Instantiate( ( GameObject )UnityEngine.Resources.Load( "Sprites/Cucumbermessage", typeof( GameObject ) ) );
+			GameObject.Instantiate( UnityEngine.Resources.Load( "Sprites/Cucumbermessage", typeof( GameObject ) ) );
 			
-			GameObject.Instantiate( ( GameObject )UnityEngine.Resources.Load( "Sprites/Menubutton", typeof( GameObject ) ) );
-			GameObject.Instantiate( ( GameObject )UnityEngine.Resources.Load( "Sprites/Restartbutton", typeof( GameObject ) ) );
+			GameObject.Instantiate( UnityEngine.Resources.Load( "Sprites/Menubutton", typeof( GameObject ) ) );
+			GameObject.Instantiate( UnityEngine.Resources.Load( "Sprites/Restartbutton", typeof( GameObject ) ) );
 		finished=1;
 			
 		}

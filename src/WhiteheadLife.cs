@@ -52,7 +52,7 @@ public class WhiteheadLife : MonoBehaviour
 		
 		if(clicked==0 && reset==2)
 		{
-			GameObject.Instantiate( ( GameObject )UnityEngine.Resources.Load( "Sprites/Splat", typeof( GameObject ) ), gameObject.transform.position, Quaternion.identity );
+			GameObject.Instantiate( UnityEngine.Resources.Load( "Sprites/Splat", typeof( GameObject ) ), gameObject.transform.position, Quaternion.identity );
 			
 			
 			TimedGameController.scoreinplay=TimedGameController.scoreinplay+1;

@@ -10,8 +10,8 @@ public class smallpause : MonoBehaviour {
 		if( once == 0)
 		{
 			Time.timeScale = 0f;
-			UnityEngine.GameObject.Instantiate( ( GameObject )Resources.Load( "Sprites/Greyed", typeof( GameObject ) ));
-			UnityEngine.GameObject.Instantiate( ( GameObject )Resources.Load( "Sprites/Paused", typeof( GameObject ) ));
+			UnityEngine.GameObject.Instantiate( Resources.Load( "Sprites/Greyed", typeof( GameObject ) ));
+			UnityEngine.GameObject.Instantiate( Resources.Load( "Sprites/Paused", typeof( GameObject ) ));
 			once=1;
 			Object.Destroy(gameObject);
 		}
