@@ -6,17 +6,17 @@ using UnityEngine;
 [System.Serializable]
 public class SaveProgress : MonoBehaviour {
 	
-	public int temptest;
+	public int levelsopen;
 
 	
 	
 	public virtual void  Awake (){
 		
-		temptest=PlayerPrefs.GetInt("LevelsOpen");
+		levelsopen=PlayerPrefs.GetInt("LevelsOpen");
 		
 		// Increments the static, so each Awake after one finished level raises it again.
 		TimedGameController.levelinplay++;
-		if(temptest <= TimedGameController.levelinplay)
+		if(levelsopen <= TimedGameController.levelinplay)
 			PlayerPrefs.SetInt("LevelsOpen", TimedGameController.levelinplay);
 		
 		
